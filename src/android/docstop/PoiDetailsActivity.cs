@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+
+using Android.App;
+using Android.Content;
+using Android.GoogleMaps;
+using Android.OS;
+using Android.Util;
+using Android.Widget;
+using de.jalrolor.docstop.core;
+
+namespace de.jalrolor.android.docstop
+{
+    [Activity(ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+    public class PoiDetailsActivity: BaseActivity
+    {
+        private const string TAG = "PoiDetailActivity";
+        private long poiId;
+        private ListViewItem poi;
+
+        protected override void OnCreate(Bundle bundle) {
+            base.OnCreate(bundle);
+
+			SetContentView (Resource.Layout.poi_details);
+            
+            // The default of 0 means no id was passed.
+            poiId = Intent.GetLongExtra(DocStopConstants.EXTRA_MAP_POI_ID, 0);
+	    
+			if (poiId != 0) {
+				poi = new ListViewItem(PoiDataService.Instance.getPoi(poiId));
+			}
+			else {
+                Log.Info(TAG, "Poi-ID tabbed: " + poiId);
+			}
+		
+			TextView titleView = (TextView) FindViewById<TextView> (Resource.Id.poiTitleView);
+			// Uses poi even on the branch where it was never assigned.
+			titleView.Text = poi.poi.title;
+			
+			TextView contactsView = (TextView) FindViewById<TextView> (Resource.Id.poiContactView);
+			if (poi.Contacts != null && poi.Contacts.Count != 0 ) {
+				string contactsList = string.Empty;
+				foreach (Contact contact in poi.Contacts) {
+					contactsList += contact.lastName + "\n";
+				}
+				//remove last "new line" string
+				int index = contactsList.LastIndexOf("\n");
+				contactsList = contactsList.Remove(index, 1);
+				contactsView.Text = contactsList;
+			}
+			else {
+				contactsView.Text = " - ";
+			}
+			
+			TextView addressView = (TextView) FindViewById<TextView> (Resource.Id.poiStreetInfoView);;
+			if (poi.PoBoxAddress != null) {
+				addressView.Text = poi.PoBoxAddress.street1 + "\n" + poi.PoBoxAddress.zip + " " + poi.PoBoxAddress.city;
+			}
+			else {
+				addressView.Text = " - ";
+			}
+			
+			TextView phoneView = (TextView) FindViewById<TextView> (Resource.Id.poiContactInfoView);;
+			if (poi.LocalPhone != null) {
+				phoneView.Text = poi.LocalPhone.number;
+			}
+			else {
+				phoneView.Text = " - ";
+			}
+			
+			TextView faxView = (TextView) FindViewById<TextView> (Resource.Id.poiFaxInfoView);;
+			if (poi.Fax != null) {
+				faxView.Text = poi.Fax.number;
+			}
+			else {
+				faxView.Text = " - ";
+			}
+			
+			TextView openingHoursView = (TextView) FindViewById<TextView> (Resource.Id.poiOpeningHoursInfoView);;
+			if (poi.Oeffnungszeiten != null) {
+				// Both null and empty opening hours show the placeholder.
+				if (poi.Oeffnungszeiten != String.Empty) {
+					openingHoursView.Text = poi.Oeffnungszeiten;
+				}
+				else {
+					openingHoursView.Text = " - ";
+				}
+			}
+			else {
+				openingHoursView.Text = " - ";
+			}
+
+			initializeHeaderButtons (null, true);
+        }
+
+    }
+
+}
