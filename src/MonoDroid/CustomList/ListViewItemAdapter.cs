@@ -1,14 +1,10 @@
 using de.jalrolor.android.docstop;
 using Android.Widget;
 using System.Collections.Generic;
-using MonoDroid.Dialog;
 using Android.Views;
 using MonoDroid.CustomList;
 using Android.Content;
 using Android.App;
-using de.jalrolor.android.docstop.provider;
-using de.jalrolor.android.docstop.model;
-using de.jalrolor.android.docstop.dataserializer;
 using System;
 using System.Resources;
 
@@ -69,12 +65,12 @@ namespace MonoDroid.CustomList
 			
 			// Recycled rows are reused as they are; otherwise a new row is inflated without
 			// attaching it, because the ListView adds it itself.
-			var view = (convertView ?? context.LayoutInflater.Inflate(Resource.Layout.ListViewItem,
+			var view = (convertView ?? context.LayoutInflater.Inflate(Resource.Layout.PoiListItem,
 				parent, false)) as LinearLayout;
 
-			var Distance = view.FindViewById<TextView> (Resource.Id.distance);
-			var Type = view.FindViewById<TextView> (Resource.Id.title);
-			var Details = view.FindViewById<TextView> (Resource.Id.details);
+			var Distance = view.FindViewById<TextView> (Resource.Id.textDistance);
+			var Type = view.FindViewById<TextView> (Resource.Id.textCategory);
+			var Details = view.FindViewById<TextView> (Resource.Id.textTitle);
 			
 			// The distance is shown with its default ToString output, without a unit.
 			Distance.SetText(item.distance.ToString(), TextView.BufferType.Normal);
@@ -85,19 +81,19 @@ namespace MonoDroid.CustomList
 			// failing.
 			switch(item.TypeName){
 			case "Doctor":
-				typeValue = context.GetString(Resource.String.doctor);
+				typeValue = context.GetString(Resource.String.doctorButton);
 				break;
 			
 			case "Dentist":
-				typeValue = context.GetString(Resource.String.dentist);
+				typeValue = context.GetString(Resource.String.dentistButton);
 				break;
 				
 			case "Ophthalmologist":
-				typeValue = context.GetString(Resource.String.ophthalmologist);
+				typeValue = context.GetString(Resource.String.ophthalmologistButton);
 				break;
 				
 			case "Hospital":
-				typeValue = context.GetString(Resource.String.hospital);
+				typeValue = context.GetString(Resource.String.hospitalButton);
 				break;
 			
 			default:

@@ -10,7 +10,7 @@ namespace de.jalrolor.android.docstop {
 	/**
  	 * This base class which is extended by several activities showing maps.
 	 */
-    public abstract class BaseMapActivity: MapActivity {
+    public abstract class BaseMapActivity: Android.GoogleMaps.MapActivity {
 		protected ISharedPreferences prefs;
 		protected LinearLayout backButton;
 		protected ImageView backButtonIcon;
@@ -34,7 +34,7 @@ namespace de.jalrolor.android.docstop {
 		/// filterType is read elsewhere, since it fills that field.
 		/// </summary>
 		protected void initializeHeaderButtons() {
-			backButton = FindViewById<LinearLayout> (Resource.Id.backButtonLayout);
+			backButton = FindViewById<LinearLayout> (Resource.Id.backButton);
 			backButton.Click += (e, i) => {
 				goBackToPreviousActivity();
 			};
@@ -52,32 +52,32 @@ namespace de.jalrolor.android.docstop {
 			// None and any unlisted value both fall back to the default map label and icon.
 			switch (filterType) {
 			case MapFilterType.Doctor:
-				backButtonText.Text = GetString (Resource.String.backbutton_doctors);
-				backButtonIcon.SetImageResource(Resource.Drawable.btn_doctors_icon);
+				backButtonText.Text = GetString (Resource.String.doctorButton);
+				backButtonIcon.SetImageResource(Resource.Drawable.icon_doctor);
 				break;
 			case MapFilterType.Dentist:
-				backButtonText.Text = GetString (Resource.String.backbutton_dentists);
-				backButtonIcon.SetImageResource(Resource.Drawable.btn_dentists_icon);
+				backButtonText.Text = GetString (Resource.String.dentistButton);
+				backButtonIcon.SetImageResource(Resource.Drawable.icon_dentist);
 				break;
 			case MapFilterType.Ophthalmologist:
-				backButtonText.Text = GetString (Resource.String.backbutton_ophtalmologists);
-				backButtonIcon.SetImageResource(Resource.Drawable.btn_ophthalmologists_icon);
+				backButtonText.Text = GetString (Resource.String.ophthalmologistButton);
+				backButtonIcon.SetImageResource(Resource.Drawable.icon_ophthalmologist);
 				break;
 			case MapFilterType.Hospital:
-				backButtonText.Text = GetString (Resource.String.backbutton_hospitals);
-				backButtonIcon.SetImageResource(Resource.Drawable.btn_hospitals_icon);
+				backButtonText.Text = GetString (Resource.String.hospitalButton);
+				backButtonIcon.SetImageResource(Resource.Drawable.icon_hospital);
 				break;
 			case MapFilterType.None:
-				backButtonText.Text = GetString (Resource.String.backbutton_defaultmap);
-				backButtonIcon.SetImageResource(Resource.Drawable.btn_defaultmap_icon);
+				backButtonText.Text = GetString (Resource.String.mapButton);
+				backButtonIcon.SetImageResource(Resource.Drawable.icon_map);
 				break;
 			default:
-				backButtonText.Text = GetString (Resource.String.backbutton_defaultmap);
-				backButtonIcon.SetImageResource(Resource.Drawable.btn_defaultmap_icon);
+				backButtonText.Text = GetString (Resource.String.mapButton);
+				backButtonIcon.SetImageResource(Resource.Drawable.icon_map);
 				break;
 			}
 
-			emergencyCallButton = FindViewById<LinearLayout> (Resource.Id.emergencyCallLayout);
+			emergencyCallButton = FindViewById<LinearLayout> (Resource.Id.emergencyCallButton);
 			emergencyCallButton.Click += (e, i) => {
 				initiateEmergencyCall();
 			};

@@ -141,7 +141,7 @@ namespace de.jalrolor.android.docstop
 					mapView.Overlays.Add (overlay);
 				} else {
 					// The toast is posted through RunOnUiThread so it is shown on the UI thread.
-					RunOnUiThread (() => Toast.MakeText (mapActivity, mapActivity.GetString (Resource.String.NoDocsInRange), ToastLength.Short).Show ());
+					RunOnUiThread (() => Toast.MakeText (mapActivity, mapActivity.GetString (Resource.String.noDoctorsInRange), ToastLength.Short).Show ());
 				}
 			}
 			if (filterType == MapFilterType.Dentist || filterType == MapFilterType.None) {
@@ -150,7 +150,7 @@ namespace de.jalrolor.android.docstop
 					PoiItemizedOverlay overlay = new PoiItemizedOverlay (marker_dentist, dentist_items, this);
 					mapView.Overlays.Add (overlay);
 				} else {
-					RunOnUiThread (() => Toast.MakeText (mapActivity, mapActivity.GetString (Resource.String.NoDentistsInRange), ToastLength.Short).Show ());
+					RunOnUiThread (() => Toast.MakeText (mapActivity, mapActivity.GetString (Resource.String.noDentistsInRange), ToastLength.Short).Show ());
 				}
 			}
 			if (filterType == MapFilterType.Ophthalmologist || filterType == MapFilterType.None) {
@@ -159,7 +159,7 @@ namespace de.jalrolor.android.docstop
 					PoiItemizedOverlay overlay = new PoiItemizedOverlay (marker_ophtalmologist, ophtal_items, this);
 					mapView.Overlays.Add (overlay);
 				} else {
-					RunOnUiThread (() => Toast.MakeText (mapActivity, mapActivity.GetString (Resource.String.NoOphtalogistInRange), ToastLength.Short).Show ());
+					RunOnUiThread (() => Toast.MakeText (mapActivity, mapActivity.GetString (Resource.String.noOrphalsInRange), ToastLength.Short).Show ());
 				}
 			}
 			if (filterType == MapFilterType.Hospital || filterType == MapFilterType.None) {
@@ -168,7 +168,7 @@ namespace de.jalrolor.android.docstop
 					PoiItemizedOverlay overlay = new PoiItemizedOverlay (marker_hospital, hospital_items, this);
 					mapView.Overlays.Add (overlay);
 				} else {
-					RunOnUiThread (() => Toast.MakeText (mapActivity, mapActivity.GetString (Resource.String.NoHospitalsInRange), ToastLength.Short).Show ());
+					RunOnUiThread (() => Toast.MakeText (mapActivity, mapActivity.GetString (Resource.String.noHospitalsInRange), ToastLength.Short).Show ());
 				}
 			}
 			

@@ -44,9 +44,7 @@ namespace de.jalrolor.android.docstop
 			base.OnCreate(bundle);
 			SetContentView(Resource.Layout.MainMenu);
 			
-			// GetPreferences returns preferences private to this activity, not the "sharedPrefs"
-			// file the other screens read and write, so settings saved there are not seen here.
-			prefs = GetPreferences(FileCreationMode.Append);
+			prefs = GetSharedPreferences("sharedPrefs", FileCreationMode.Append);
 			
 			// register click listeners for the buttons
 			mapButton = FindViewById<LinearLayout>(Resource.Id.toMapButton);			

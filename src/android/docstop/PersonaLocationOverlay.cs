@@ -1,7 +1,7 @@
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Content;
-using Android.Location;
+using Android.Locations;
 using Android.GoogleMaps;
 
 namespace de.jalrolor.android.docstop {

@@ -21,7 +21,7 @@ namespace de.jalrolor.android.docstop
         protected override void OnCreate(Bundle bundle) {
             base.OnCreate(bundle);
 
-			SetContentView (Resource.Layout.poi_details);
+			SetContentView (Resource.Layout.PoiDetails);
             
             // The default of 0 means no id was passed.
             poiId = Intent.GetLongExtra(DocStopConstants.EXTRA_MAP_POI_ID, 0);
@@ -33,11 +33,11 @@ namespace de.jalrolor.android.docstop
                 Log.Info(TAG, "Poi-ID tabbed: " + poiId);
 			}
 		
-			TextView titleView = (TextView) FindViewById<TextView> (Resource.Id.poiTitleView);
+			TextView titleView = (TextView) FindViewById<TextView> (Resource.Id.typeNameInput);
 			// Uses poi even on the branch where it was never assigned.
 			titleView.Text = poi.poi.title;
 			
-			TextView contactsView = (TextView) FindViewById<TextView> (Resource.Id.poiContactView);
+			TextView contactsView = (TextView) FindViewById<TextView> (Resource.Id.contactNameInput);
 			if (poi.Contacts != null && poi.Contacts.Count != 0 ) {
 				string contactsList = string.Empty;
 				foreach (Contact contact in poi.Contacts) {
@@ -52,7 +52,7 @@ namespace de.jalrolor.android.docstop
 				contactsView.Text = " - ";
 			}
 			
-			TextView addressView = (TextView) FindViewById<TextView> (Resource.Id.poiStreetInfoView);;
+			TextView addressView = (TextView) FindViewById<TextView> (Resource.Id.adressInput);;
 			if (poi.PoBoxAddress != null) {
 				addressView.Text = poi.PoBoxAddress.street1 + "\n" + poi.PoBoxAddress.zip + " " + poi.PoBoxAddress.city;
 			}
@@ -60,7 +60,7 @@ namespace de.jalrolor.android.docstop
 				addressView.Text = " - ";
 			}
 			
-			TextView phoneView = (TextView) FindViewById<TextView> (Resource.Id.poiContactInfoView);;
+			TextView phoneView = (TextView) FindViewById<TextView> (Resource.Id.telInput);;
 			if (poi.LocalPhone != null) {
 				phoneView.Text = poi.LocalPhone.number;
 			}
@@ -68,7 +68,7 @@ namespace de.jalrolor.android.docstop
 				phoneView.Text = " - ";
 			}
 			
-			TextView faxView = (TextView) FindViewById<TextView> (Resource.Id.poiFaxInfoView);;
+			TextView faxView = (TextView) FindViewById<TextView> (Resource.Id.faxInput);;
 			if (poi.Fax != null) {
 				faxView.Text = poi.Fax.number;
 			}
@@ -76,7 +76,7 @@ namespace de.jalrolor.android.docstop
 				faxView.Text = " - ";
 			}
 			
-			TextView openingHoursView = (TextView) FindViewById<TextView> (Resource.Id.poiOpeningHoursInfoView);;
+			TextView openingHoursView = (TextView) FindViewById<TextView> (Resource.Id.openTimeInput);;
 			if (poi.Oeffnungszeiten != null) {
 				// Both null and empty opening hours show the placeholder.
 				if (poi.Oeffnungszeiten != String.Empty) {

@@ -20,7 +20,7 @@ namespace de.jalrolor.android.docstop
         protected override void OnCreate(Bundle bundle) {
             base.OnCreate(bundle);
 
-			SetContentView (Resource.Layout.poi_list);
+			SetContentView (Resource.Layout.PoiList);
 			listAdapter = new ListViewItemAdapter (this);
 						
 			//It has to be sorted by distance to the user
