@@ -26,7 +26,6 @@ namespace Android.Content
 
     public enum FileCreationMode
     {
-        Private = 0,
         Append = 32768
     }
 

@@ -21,9 +21,7 @@ namespace Android.Views
 
     public class View
     {
-        public View(Context context) { Context = context; }
-
-        public Context Context { get; }
+        public View(Context context) { }
 
         public int Id { get; internal set; } = -1;
 
@@ -113,9 +111,7 @@ namespace Android.Widget
 
         public enum BufferType
         {
-            Normal,
-            Spannable,
-            Editable
+            Normal
         }
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
@@ -238,8 +234,7 @@ namespace Android.Widget
 
     public enum ToastLength
     {
-        Short,
-        Long
+        Short
     }
 
     public class Toast

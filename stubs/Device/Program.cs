@@ -2,6 +2,7 @@
 // the app's launcher activity, then reads commands from standard input, one a line (README.md).
 // Toasts, log lines, calls and screen changes are printed as they happen.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -12,8 +13,8 @@ using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 
-var dataDir = args.Length > 1 && args[0] == "--data" ? args[1] : System.IO.Path.Combine(System.IO.Path.GetTempPath(), "docstop-device");
-Console.WriteLine("data folder: " + System.IO.Path.GetFullPath(dataDir));
+var dataDir = args.Length > 1 && args[0] == "--data" ? args[1] : Path.Combine(Path.GetTempPath(), "docstop-device");
+Console.WriteLine("data folder: " + Path.GetFullPath(dataDir));
 Host.Launch(Assembly.Load("DocStop"), dataDir);
 
 string line;
@@ -57,10 +58,10 @@ static void Execute(string[] words, string line)
     }
 }
 
-static System.Collections.Generic.IEnumerable<View> Views(View view) =>
+static IEnumerable<View> Views(View view) =>
     new[] { view }.Concat(view is ViewGroup group ? group.Children.SelectMany(Views) : Enumerable.Empty<View>());
 
-static System.Collections.Generic.List<(ItemizedOverlay overlay, int index)> Markers(MapView map) =>
+static List<(ItemizedOverlay overlay, int index)> Markers(MapView map) =>
     map.Overlays.OfType<ItemizedOverlay>().SelectMany(o => o.Items.Select((item, i) => (o, i))).ToList();
 
 static void Screen()

@@ -38,7 +38,7 @@ namespace de.jalrolor.docstop.core
         }
 
         /// <summary>
-        /// The rows of T that match the predicate, all rows without one, in the order they were stored.
+        /// The rows of T that match the predicate, all rows without one.
         /// </summary>
         protected static List<T> select<T>(Expression<Func<T, bool>> predicate = null) where T : new()
         {
