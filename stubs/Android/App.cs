@@ -34,6 +34,9 @@ namespace Android.App
     {
         internal View Content;
 
+        /// <summary>Cursors from ManagedQuery, run again each time the activity comes back.</summary>
+        internal readonly System.Collections.Generic.List<Cursor> ManagedCursors = new System.Collections.Generic.List<Cursor>();
+
         public Intent Intent { get; set; }
 
         public LayoutInflater LayoutInflater => new LayoutInflater(this);
@@ -62,11 +65,14 @@ namespace Android.App
 
         public void RunOnUiThread(Action action) => action();
 
-        /// <summary>The activity's own preferences file, named after its class.</summary>
-        public ISharedPreferences GetPreferences(FileCreationMode mode) => GetSharedPreferences(GetType().Name, mode);
+        public ICursor ManagedQuery(Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
+        {
+            var cursor = Host.Query(uri, selection, selectionArgs);
+            ManagedCursors.Add(cursor);
+            return cursor;
+        }
 
-        public ICursor ManagedQuery(Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) =>
-            Host.Query(uri, selection, selectionArgs);
+        public void StopManagingCursor(ICursor c) => ManagedCursors.Remove((Cursor)c);
     }
 }
 

@@ -223,6 +223,7 @@ namespace Android.Database
         readonly string[] columns;
         readonly List<string[]> rows;
         int position = -1;
+        bool closed;
 
         internal Cursor(string[] columns, List<string[]> rows)
         {
@@ -240,7 +241,14 @@ namespace Android.Database
 
         public string GetString(int columnIndex) => rows[position][columnIndex];
 
-        public void Close() { }
+        public void Close() => closed = true;
+
+        /// <summary>Runs the query again from the first row; a closed cursor cannot, and gives false.</summary>
+        internal bool Requery()
+        {
+            position = -1;
+            return !closed;
+        }
     }
 }
 
@@ -252,6 +260,8 @@ namespace Android.Provider
         {
             public static class Phone
             {
+                public const string Number = "data1";
+
                 public static readonly Net.Uri ContentUri = Net.Uri.Parse("content://com.android.contacts/data/phones");
             }
         }

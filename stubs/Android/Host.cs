@@ -25,7 +25,7 @@ namespace Android.App
         internal static string AppDir;
         internal static readonly List<Activity> Stack = new List<Activity>();
         internal static readonly List<string[]> Contacts = new List<string[]>();
-        internal static readonly string[] ContactColumns = { "_id", "display_name", "number" };
+        internal static readonly string[] ContactColumns = { "_id", "display_name", ContactsContract.CommonDataKinds.Phone.Number };
         internal static readonly List<MyLocationOverlay> Locators = new List<MyLocationOverlay>();
         internal static Location Location;
         internal static Activity PickerCaller;
@@ -156,10 +156,16 @@ namespace Android.App
             else Return(Top);
         });
 
-        static void Return(Activity activity)
+        /// <summary>Brings a stopped activity back, delivering a result between OnStart and OnResume as Android does.</summary>
+        static void Return(Activity activity, Action result = null)
         {
             Out.WriteLine("screen: " + activity.GetType().Name);
+            foreach (var cursor in activity.ManagedCursors)
+            {
+                if (!cursor.Requery()) throw new InvalidOperationException("trying to requery an already closed cursor");
+            }
             activity.OnStart();
+            result?.Invoke();
             activity.OnResume();
         }
 
@@ -176,13 +182,12 @@ namespace Android.App
             var caller = PickerCaller;
             PickerCaller = null;
             var data = contact == null ? null : new Intent().SetData(Net.Uri.Parse(ContactsContract.CommonDataKinds.Phone.ContentUri + "/" + contact[0]));
-            caller.OnActivityResult(pickerRequest, contact == null ? Result.Canceled : Result.Ok, data);
-            Return(caller);
+            Return(caller, () => caller.OnActivityResult(pickerRequest, contact == null ? Result.Canceled : Result.Ok, data));
         });
 
         internal static void AddContact(string name, string number) => Contacts.Add(new[] { (Contacts.Count + 1).ToString(), name, number });
 
-        internal static ICursor Query(Net.Uri uri, string selection, string[] selectionArgs)
+        internal static Cursor Query(Net.Uri uri, string selection, string[] selectionArgs)
         {
             if (uri.ToString() != ContactsContract.CommonDataKinds.Phone.ContentUri.ToString())
             {

@@ -57,9 +57,12 @@ namespace DocStop.Tests
         }
 
         [Fact]
-        public void DetailsShowAPlaceholderForWhatAPlaceLacks()
+        public void DetailsShowAPlaceholderForWhatAPlaceLacksAndCloseWithoutAPlace()
         {
             Phone.Launch();
+            Host.Run(() => Host.Top.StartActivity(new Android.Content.Intent(Host.Top, typeof(PoiDetailsActivity)).PutExtra("MapFilterType", "Doctor")));
+            Assert.IsType<MainMenuActivity>(Host.Top);
+
             Host.Run(() => Host.Top.StartActivity(new Android.Content.Intent(Host.Top, typeof(PoiDetailsActivity)).PutExtra("MapFilterType", "Doctor").PutExtra("PoiId", 2L)));
 
             Assert.Equal("Praxis Dr. Peter Weber", Phone.Text(Resource.Id.typeNameInput));

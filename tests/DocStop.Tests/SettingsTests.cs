@@ -64,7 +64,7 @@ namespace DocStop.Tests
         }
 
         [Fact]
-        public void APickedContactsNumberIsLoggedAndACancelledPickLogsNone()
+        public void APickedContactsNumberIsLoggedAndACancelledPickLogsNoneBeforeOrAfterIt()
         {
             Phone.Launch();
             Host.AddContact("Erika Muster", "01715550100");
@@ -78,6 +78,11 @@ namespace DocStop.Tests
             Phone.Tap(Resource.Id.searchAddEmergencyContactButton);
             Host.Picked(Host.Contacts[0]);
             Assert.Contains("I/SettingsActivity: 01715550100", Phone.Output.ToString());
+            Assert.IsType<SettingsActivity>(Host.Top);
+
+            // Coming back again runs the activity's managed cursors once more.
+            Phone.Tap(Resource.Id.searchAddEmergencyContactButton);
+            Phone.Back();
             Assert.IsType<SettingsActivity>(Host.Top);
         }
     }

@@ -19,13 +19,13 @@ namespace de.jalrolor.android.docstop {
 		protected MapFilterType filterType;
 
 		/// <summary>
-		/// Each activity reads its own preferences file, because GetPreferences is keyed by the
-		/// activity class; values saved by one map activity are not seen by another.
+		/// Reads the "sharedPrefs" file that BaseActivity and SettingsActivity use, so the values
+		/// saved in the settings are seen here.
 		/// </summary>
 		protected override void OnCreate(Bundle bundle) {
             base.OnCreate(bundle);
 
-			prefs = GetPreferences (FileCreationMode.Append);
+			prefs = GetSharedPreferences ("sharedPrefs", FileCreationMode.Append);
         }
 
 		#region InitHeader
@@ -91,8 +91,7 @@ namespace de.jalrolor.android.docstop {
 		}
 
 		/// <summary>
-		/// Reads the number from this activity's own preferences, so it falls back to the default
-		/// number unless this activity stored one.
+		/// Reads the number saved in the settings, or falls back to the default number.
 		/// </summary>
 		protected void initiateEmergencyCall() {
 			EmergencyCallUtil.initiateEmergencyCall(prefs, this);

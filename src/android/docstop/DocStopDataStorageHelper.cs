@@ -125,7 +125,9 @@ namespace de.jalrolor.android.docstop
 			dentist_items = null;
 			ophtal_items = null;
 			hospital_items = null;
-			poisInRange = new List<ListViewItem> ();
+			// Emptied in place, so a list adapter holding poisInRange sees the new results.
+			poisInRange.Clear ();
+			poiIdsInRange.Clear ();
 			
 			
 			// Removes every overlay except the one at index 0, which stays across recalculations.

@@ -5,6 +5,7 @@ using Android.Content;
 using Android.App;
 using Android.Telephony;
 using Android.OS;
+using Android.Widget;
 
 namespace de.jalrolor.android.docstop {
 	public class EmergencyCallUtil {
@@ -22,8 +23,10 @@ namespace de.jalrolor.android.docstop {
 				intent.SetData(Android.Net.Uri.Parse("tel:" + emergencyNumber));
 				
 				activity.StartActivityForResult(intent, 0);
-			} catch {
-				Log.Error(TAG, "Could not initiate Emergency Call to " + emergencyNumber);
+			} catch (Exception e) {
+				// The user is told, since a call that silently never starts looks like one in progress.
+				Log.Error(TAG, "Could not initiate Emergency Call to " + emergencyNumber + ": " + e.Message);
+				Toast.MakeText(activity, Resource.String.emergencyCallFailed, ToastLength.Short).Show();
 			}
 		}
 	}

@@ -31,10 +31,12 @@ namespace de.jalrolor.android.docstop
 			}
 			else {
                 Log.Info(TAG, "Poi-ID tabbed: " + poiId);
+				// Without a place there is nothing to show, so the screen closes again.
+				Finish();
+				return;
 			}
 		
 			TextView titleView = (TextView) FindViewById<TextView> (Resource.Id.typeNameInput);
-			// Uses poi even on the branch where it was never assigned.
 			titleView.Text = poi.poi.title;
 			
 			TextView contactsView = (TextView) FindViewById<TextView> (Resource.Id.contactNameInput);

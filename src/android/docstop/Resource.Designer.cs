@@ -496,6 +496,9 @@ namespace de.jalrolor.android.docstop {
 			// aapt resource value: 0x7f060002
 			public const int emergencyCallButton = 2131099650;
 			
+			// aapt resource value: 0x7f06001e
+			public const int emergencyCallFailed = 2131099678;
+			
 			// aapt resource value: 0x7f06000c
 			public const int emergencyContacts = 2131099660;
 			

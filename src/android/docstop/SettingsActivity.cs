@@ -97,8 +97,11 @@ namespace de.jalrolor.android.docstop
 					while (cursor.MoveToNext()) {
 						// The picked number is only logged; nothing is stored in the preferences
 						// yet.
-						Log.Info(TAG, cursor.GetString(cursor.GetColumnIndexOrThrow("number")));
+						Log.Info(TAG, cursor.GetString(cursor.GetColumnIndexOrThrow(ContactsContract.CommonDataKinds.Phone.Number)));
 					}
+					// A managed cursor is queried again when the activity restarts, so it is let go
+					// before it is closed.
+					StopManagingCursor(cursor);
 					cursor.Close();
 					
 				}

@@ -42,8 +42,12 @@ namespace de.jalrolor.android.docstop
 			// file is never overwritten.
 			if (databaseExists == false) 
 			{
-				Stream input = Assets.Open("DocStop-20120924-093448.db");
-				Stream output = new FileStream(databaseFilePath, FileMode.OpenOrCreate);
+				// The copy goes to a temporary file that takes the database's name only when
+				// complete, so a failed copy leaves no truncated database and is tried again; the
+				// streams are closed even when it fails.
+				string copyFilePath = databaseFilePath + ".copy";
+				using Stream input = Assets.Open("DocStop-20120924-093448.db");
+				using Stream output = new FileStream(copyFilePath, FileMode.Create);
 				byte[] buffer = new byte[1024];	
 				int inputLength = buffer.Length;
 				int read;
@@ -57,6 +61,7 @@ namespace de.jalrolor.android.docstop
 				output.Flush();
 				output.Close();						
 				input.Close();						
+				File.Move(copyFilePath, databaseFilePath);
 			}
 						
 			// Runs after the copy so the storage helper always finds the database file in place.
