@@ -36,10 +36,10 @@ namespace de.jalrolor.android.docstop
 				return;
 			}
 		
-			TextView titleView = (TextView) FindViewById<TextView> (Resource.Id.typeNameInput);
+			TextView titleView = FindViewById<TextView> (Resource.Id.typeNameInput);
 			titleView.Text = poi.poi.title;
 			
-			TextView contactsView = (TextView) FindViewById<TextView> (Resource.Id.contactNameInput);
+			TextView contactsView = FindViewById<TextView> (Resource.Id.contactNameInput);
 			if (poi.Contacts != null && poi.Contacts.Count != 0 ) {
 				string contactsList = string.Empty;
 				foreach (Contact contact in poi.Contacts) {
@@ -54,7 +54,7 @@ namespace de.jalrolor.android.docstop
 				contactsView.Text = " - ";
 			}
 			
-			TextView addressView = (TextView) FindViewById<TextView> (Resource.Id.adressInput);;
+			TextView addressView = FindViewById<TextView> (Resource.Id.adressInput);
 			if (poi.PoBoxAddress != null) {
 				addressView.Text = poi.PoBoxAddress.street1 + "\n" + poi.PoBoxAddress.zip + " " + poi.PoBoxAddress.city;
 			}
@@ -62,7 +62,7 @@ namespace de.jalrolor.android.docstop
 				addressView.Text = " - ";
 			}
 			
-			TextView phoneView = (TextView) FindViewById<TextView> (Resource.Id.telInput);;
+			TextView phoneView = FindViewById<TextView> (Resource.Id.telInput);
 			if (poi.LocalPhone != null) {
 				phoneView.Text = poi.LocalPhone.number;
 			}
@@ -70,7 +70,7 @@ namespace de.jalrolor.android.docstop
 				phoneView.Text = " - ";
 			}
 			
-			TextView faxView = (TextView) FindViewById<TextView> (Resource.Id.faxInput);;
+			TextView faxView = FindViewById<TextView> (Resource.Id.faxInput);
 			if (poi.Fax != null) {
 				faxView.Text = poi.Fax.number;
 			}
@@ -78,7 +78,7 @@ namespace de.jalrolor.android.docstop
 				faxView.Text = " - ";
 			}
 			
-			TextView openingHoursView = (TextView) FindViewById<TextView> (Resource.Id.openTimeInput);;
+			TextView openingHoursView = FindViewById<TextView> (Resource.Id.openTimeInput);
 			if (poi.Oeffnungszeiten != null) {
 				// Both null and empty opening hours show the placeholder.
 				if (poi.Oeffnungszeiten != String.Empty) {

@@ -45,7 +45,7 @@ namespace de.jalrolor.android.docstop {
             // Item titles must hold a poi id as text, or Int64.Parse throws on tap; the context
             // must also be a DocStopDataStorageHelper for the cast to work.
             OverlayItem item = overlayItems[index];
-			((DocStopDataStorageHelper)(object)context).mapActivity.displayPoiDetails(Int64.Parse(item.Title));
+			((DocStopDataStorageHelper)context).mapActivity.displayPoiDetails(Int64.Parse(item.Title));
 
             return true;
         }

@@ -28,7 +28,7 @@ namespace de.jalrolor.android.docstop
 				return lvi1.distance.CompareTo(lvi2.distance);
 			});
 
-			ListView poiList = (ListView) FindViewById<ListView> (Resource.Id.poiListView);
+			ListView poiList = FindViewById<ListView> (Resource.Id.poiListView);
 			poiList.Adapter = listAdapter;
 			
 			// Passes the filter type on as a string so the details screen can parse it back in its
