@@ -180,7 +180,6 @@ namespace de.jalrolor.android.docstop
 		{
 			List<OverlayItem> overlayItemsInRange = new List<OverlayItem> ();
 			foreach (ListViewItem item in listViewPois) {
-				string type = item.TypeName;
 				if (item.TypeName == filter.ToString ()) {
 					GeoLocation geoLocation;
 					

@@ -143,9 +143,7 @@ namespace de.jalrolor.android.docstop
                 double fixedPersonalLongitude = personalLongitude / 1000000;
                 double fixedPersonalLatitude = personalLatitude / 1000000;
 
-                double distance = GeoLocationUtil.Instance.CalculateDistance(longitude, latitude, fixedPersonalLongitude, fixedPersonalLatitude, 1);
-
-                Distance = distance;
+                Distance = GeoLocationUtil.Instance.CalculateDistance(longitude, latitude, fixedPersonalLongitude, fixedPersonalLatitude, 1);
             }
         }
 

@@ -37,10 +37,9 @@ namespace de.jalrolor.android.docstop
 						
 			// the database is copied from the assets if not already existing.
 			string databaseFilePath = SQLiteConnectionFactory.DatabaseFilePath;
-			bool databaseExists = File.Exists(databaseFilePath);
 			// The bundled asset is copied only when no file exists yet, so an existing database
 			// file is never overwritten.
-			if (databaseExists == false) 
+			if (!File.Exists(databaseFilePath)) 
 			{
 				// The copy goes to a temporary file that takes the database's name only when
 				// complete, so a failed copy leaves no truncated database and is tried again; the
@@ -49,11 +48,10 @@ namespace de.jalrolor.android.docstop
 				using Stream input = Assets.Open("DocStop-20120924-093448.db");
 				using Stream output = new FileStream(copyFilePath, FileMode.Create);
 				byte[] buffer = new byte[1024];	
-				int inputLength = buffer.Length;
 				int read;
 				// Copies in 1024-byte chunks until Read returns 0; only the bytes actually read
 				// are written, so a short final chunk adds no padding.
-				while ((read = input.Read(buffer, 0, inputLength)) > 0) 
+				while ((read = input.Read(buffer, 0, buffer.Length)) > 0) 
 				{
 					output.Write(buffer, 0, read);
 				}
