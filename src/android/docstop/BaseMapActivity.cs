@@ -35,7 +35,7 @@ namespace de.jalrolor.android.docstop {
 		/// </summary>
 		protected void initializeHeaderButtons() {
 			backButton = FindViewById<LinearLayout> (Resource.Id.backButton);
-			backButton.Click += (e, i) => {
+			backButton.Click += (sender, e) => {
 				goBackToPreviousActivity();
 			};
 			
@@ -78,7 +78,7 @@ namespace de.jalrolor.android.docstop {
 			}
 
 			emergencyCallButton = FindViewById<LinearLayout> (Resource.Id.emergencyCallButton);
-			emergencyCallButton.Click += (e, i) => {
+			emergencyCallButton.Click += (sender, e) => {
 				initiateEmergencyCall();
 			};
 		}

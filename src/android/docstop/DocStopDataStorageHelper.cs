@@ -68,12 +68,12 @@ namespace de.jalrolor.android.docstop
 			mapView = mapview;
 		}
 
-		public void setMapmarker (Drawable drawable, Drawable drawable2, Drawable drawable3, Drawable drawable4)
+		public void setMapmarker (Drawable doctorMarker, Drawable dentistMarker, Drawable ophthalmologistMarker, Drawable hospitalMarker)
 		{
-			marker_doctor = drawable;
-			marker_dentist = drawable2;
-			marker_ophtalmologist = drawable3;
-			marker_hospital = drawable4;
+			marker_doctor = doctorMarker;
+			marker_dentist = dentistMarker;
+			marker_ophtalmologist = ophthalmologistMarker;
+			marker_hospital = hospitalMarker;
 		}
 
 		public void initialize ()
@@ -118,7 +118,7 @@ namespace de.jalrolor.android.docstop
 			}
 			return lvItems;
 		}
-		public void calculatePios ()
+		public void calculatePois ()
 		{
 			// A category excluded by the filter keeps null here rather than an empty list.
 			doc_items = null;

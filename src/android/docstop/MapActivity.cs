@@ -84,7 +84,7 @@ namespace de.jalrolor.android.docstop
 			// Until the first fix, there is no position to search around, so the recalculation is
 			// skipped.
 			if (locationDetermined == true) {				
-				DocStopDataStorageHelper.Instance.calculatePios();
+				DocStopDataStorageHelper.Instance.calculatePois();
 			}
 		}
 		
@@ -125,7 +125,7 @@ namespace de.jalrolor.android.docstop
 			personalLocationOverlay.RunOnFirstFix (delegate {
 				this.mapView.Controller.AnimateTo(personalLocationOverlay.MyLocation);
 				this.locationDetermined = true;
-				DocStopDataStorageHelper.Instance.calculatePios();
+				DocStopDataStorageHelper.Instance.calculatePois();
 				
 			});			
 		}
