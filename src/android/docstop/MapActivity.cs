@@ -140,8 +140,8 @@ namespace de.jalrolor.android.docstop
 
 			// required for the DataStorageHelper to add markers
 			DocStopDataStorageHelper.Instance.setMapActivity(this);
-			// filterType is the base field and is still at its default here; this screen never
-			// parses the intent extra itself.
+			// filterType was parsed from the intent extra by initializeHeaderButtons, which runs
+			// before this.
 			DocStopDataStorageHelper.Instance.setFiltertype(filterType);
 			DocStopDataStorageHelper.Instance.setMapView(this.mapView);
 			DocStopDataStorageHelper.Instance.setMapmarker(Resources.GetDrawable(Resource.Drawable.marker_doctor), 
